@@ -5,7 +5,7 @@ namespace UnityEngine
     {
         private static readonly System.Random generator = new System.Random();
 
-        // min and max both included
+        // from min up to max
         public static float Range(float min, float max)
         {
             return min + (float)generator.NextDouble() * (max - min);
